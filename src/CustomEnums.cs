@@ -13,9 +13,6 @@ namespace WelreLin.Helpers.FileAssociation
     /// comparing with None directly.
     /// </summary>
     [Flags]
-    /// <summary>
-    /// Lists flags from the underlying structure.
-    /// </summary>
     public enum CustomEditFlags : uint
     {
         /// <summary>
