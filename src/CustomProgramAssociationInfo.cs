@@ -65,8 +65,7 @@ namespace WelreLin.Helpers.FileAssociation
 
             try
             {
-                using (var classesRoot = Registry.ClassesRoot)
-                using (var progIdKey = classesRoot.OpenSubKey(progId))
+                using (var progIdKey = Registry.ClassesRoot.OpenSubKey(progId))
                 using (var shellKey = progIdKey?.OpenSubKey("shell", false))
                 {
                     // A ProgID without a "shell" subkey has no verbs, so the result is empty.
