@@ -53,7 +53,7 @@ namespace WelreLin.Helpers.FileAssociation
         /// <summary>
         /// User may remove verbs, but may not delete.
         /// </summary>
-        NoRemoveVerb = 0x00000080, // User may remove verbs, but may not delete.
+        NoRemoveVerb = 0x00000080,
         /// <summary>
         /// User cannot change the description of the type.
         /// </summary>
